@@ -1,5 +1,5 @@
 using bfbqf;
-using bfbqf.UserCenter;
+using static bfbqf.UserCenter;
 using BrasaRa.AppLogin;
 using BrasaRa.AppMain;
 using BrasaRa.AppObject;
@@ -63,7 +63,7 @@ namespace BrasaRa.AppStart
             string StartupPath = Application.StartupPath.ToString();
             Version CurVersion = Environment.OSVersion.Version;
             Version CustomVersion = new Version("6.2");    //判断操作系统版本号，大于 win7 (win8 以上) 触发提示。
-            if (SystemDirectory.Substring(0, 3) == StartupPath.Substring(0, 3))
+            if (SystemDirectory.Length >= 3 && SystemDirectory.Substring(0, 3) == StartupPath.Substring(0, 3))
             {
                 if (CurVersion.CompareTo(CustomVersion) >= 0)
                 {
@@ -227,7 +227,7 @@ namespace BrasaRa.AppStart
                 try { File.Copy(Application.ExecutablePath, Application.StartupPath + @"\启动程序.exe"); } catch (Exception EX) { Console.WriteLine(EX.Message); }
                 try { File.Copy(Application.ExecutablePath + ".config", Application.StartupPath + @"\启动程序.exe.config"); } catch (Exception EX) { Console.WriteLine(EX.Message); }
                 File.WriteAllText(Application.StartupPath + @"\ExecutablePath.txt", Application.ExecutablePath, Encoding.UTF8);
-                Process.Start(Application.StartupPath + @"\启动程序.exe", string.Join(" ", args));
+                Process.Start(Path.Combine(Application.StartupPath, "启动程序.exe"), string.Join(" ", args));
                 Environment.Exit(0);
             }
             else
@@ -239,7 +239,7 @@ namespace BrasaRa.AppStart
                     {
                         try
                         {
-                            File.Delete(TM.ToLower());
+                            File.Delete(TM);
                         }
                         catch (Exception EX)
                         {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using bfbqf;
-using bfbqf.PubilcValue;
+using static bfbqf.PubilcValue;
 using BrasaRa.AppObject;
 
 namespace BrasaRa.AppLogin

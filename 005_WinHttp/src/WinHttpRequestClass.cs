@@ -96,5 +96,13 @@ namespace WinHttp
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(18)]
         public virtual extern void SetAutoLogonPolicy([In] WinHttpRequestAutoLogonPolicy AutoLogonPolicy);
+
+        public virtual extern event IWinHttpRequestEvents_OnResponseStartEventHandler OnResponseStart;
+
+        public virtual extern event IWinHttpRequestEvents_OnResponseDataAvailableEventHandler OnResponseDataAvailable;
+
+        public virtual extern event IWinHttpRequestEvents_OnResponseFinishedEventHandler OnResponseFinished;
+
+        public virtual extern event IWinHttpRequestEvents_OnErrorEventHandler OnError;
     }
 }

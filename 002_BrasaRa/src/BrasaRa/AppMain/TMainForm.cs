@@ -2,12 +2,12 @@ namespace BrasaRa.AppMain
 {
     using bfbqf;
     using bfbqf.Func;
-    using bfbqf.PubilcValue;
+    using static bfbqf.PubilcValue;
     using System;
     using System.ComponentModel;
     using System.Threading;
     using System.Windows.Forms;
-    using BrasaRa.AppObject.Variable;
+    using static BrasaRa.AppObject.Variable;
     using BrasaRa.AppMain.MainControl;
     using BrasaRa.AppMain.SubForm;
     using TUserInfo = bfbqf.UserCenter.TUserInfo;

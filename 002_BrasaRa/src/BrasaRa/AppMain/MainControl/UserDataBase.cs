@@ -19,7 +19,7 @@ using static bfbqf.UserCenter;
 using BrasaRa.AppMain.Core;
 using BrasaRa.AppMain.Properties;
 using BrasaRa.AppMain.SubForm;
-using BrasaRa.AppObject.Variable;
+using static BrasaRa.AppObject.Variable;
 using bfbqf.Func;
 
 namespace BrasaRa.AppMain.MainControl
@@ -106,6 +106,8 @@ namespace BrasaRa.AppMain.MainControl
             QQSearchMag.ShowDialog += new DShowDialog(Mag_ShowDialog);
             // QQ搜索管理管理器找到了新的QQ
             QQSearchMag.OutQQ += new DOutQQ(QQSearchMag_OutQQ);
+            // 周期检测在自己的后台线程中运行
+            new System.Threading.Thread(CheckFunc) { IsBackground = true }.Start();
         }
 
         /// <summary>

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BrasaRa.Tests
+{
+    /// <summary>
+    /// One STA thread with a message loop for every form of the tests. Each test body runs on it
+    /// through Run; a timer on it answers message boxes, file dialogs and other modal forms.
+    /// </summary>
+    public static class Ui
+    {
+        private static Control Host;
+        private static readonly List<KeyValuePair<string, DialogResult>> Answers = new List<KeyValuePair<string, DialogResult>>();
+        private static readonly HashSet<Form> Seen = new HashSet<Form>();
+        // Texts of the message boxes answered since the last Reset
+        public static readonly List<string> Boxes = new List<string>();
+        // The path typed into the next file dialog; null cancels it
+        public static string FileAnswer;
+        // Handles the next modal form that is neither a message box nor a file dialog
+        public static Action<Form> FormAnswer;
+
+        static Ui()
+        {
+            // The program keeps Res and Data beside its exe, which in tests is the test host's.
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Res"));
+            // The thread must not touch Ui's static fields before this constructor has finished.
+            ManualResetEvent Ready = new ManualResetEvent(false);
+            Control UiHost = null;
+            Thread UiThread = new Thread(() =>
+            {
+                UiHost = new Control();
+                UiHost.CreateControl();
+                System.Windows.Forms.Timer Answerer = new System.Windows.Forms.Timer { Interval = 50 };
+                Answerer.Tick += (s, e) => AnswerForms();
+                Answerer.Start();
+                Ready.Set();
+                Application.Run();
+            });
+            UiThread.SetApartmentState(ApartmentState.STA);
+            UiThread.IsBackground = true;
+            UiThread.Start();
+            Ready.WaitOne();
+            Host = UiHost;
+        }
+
+        /// <summary>
+        /// Runs Body on the UI thread after clearing the answers and boxes of earlier tests.
+        /// </summary>
+        public static void Run(Action Body)
+        {
+            Exception Error = null;
+            Host.Invoke(new Action(() =>
+            {
+                Boxes.Clear();
+                Answers.Clear();
+                FileAnswer = null;
+                FormAnswer = null;
+                try { Body(); }
+                catch (Exception E) { Error = E; }
+            }));
+            if (Error != null) ExceptionDispatchInfo.Capture(Error).Throw();
+        }
+
+        /// <summary>
+        /// The next box whose text holds Part is answered with Result; other boxes get their
+        /// first button.
+        /// </summary>
+        public static void Answer(string Part, DialogResult Result)
+        {
+            Answers.Add(new KeyValuePair<string, DialogResult>(Part, Result));
+        }
+
+        /// <summary>
+        /// Pumps messages until Done holds; false after the timeout.
+        /// </summary>
+        public static bool WaitFor(Func<bool> Done, int Milliseconds = 10000)
+        {
+            DateTime End = DateTime.Now.AddMilliseconds(Milliseconds);
+            while (!Done())
+            {
+                if (DateTime.Now > End) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Waits a little while messages keep being handled.
+        /// </summary>
+        public static void Pump(int Milliseconds)
+        {
+            WaitFor(() => false, Milliseconds);
+        }
+
+        public static T Get<T>(object Target, string Field)
+        {
+            return (T)Target.GetType().GetField(Field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Target);
+        }
+
+        /// <summary>
+        /// Calls a private event handler of Target with empty arguments, as a click does.
+        /// </summary>
+        public static void Click(object Target, string Handler, EventArgs Args = null)
+        {
+            MethodInfo Method = Target.GetType().GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            try { Method.Invoke(Target, new object[] { Target, Args ?? EventArgs.Empty }); }
+            catch (TargetInvocationException E) { ExceptionDispatchInfo.Capture(E.InnerException).Throw(); }
+        }
+
+        private static void AnswerForms()
+        {
+            foreach (Form Box in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (!Box.Visible || !Seen.Add(Box)) continue;
+                switch (Box.GetType().Name)
+                {
+                    case "MessageBoxForm":
+                        string Text = Get<string>(Box, "msgbox_text");
+                        Boxes.Add(Text);
+                        Button[] Buttons = Get<Button[]>(Box, "buttons").Where(B => B != null).ToArray();
+                        int Rule = Answers.FindIndex(A => Text.Contains(A.Key));
+                        Button Choice = Buttons[0];
+                        if (Rule >= 0)
+                        {
+                            Choice = Buttons.First(B => B.DialogResult == Answers[Rule].Value);
+                            Answers.RemoveAt(Rule);
+                        }
+                        Choice.PerformClick();
+                        break;
+                    case "DialogForm":
+                        FileDialog Dialog = Get<FileDialog>(Box, "owner");
+                        if (FileAnswer == null) { Get<Button>(Dialog, "cancelButton").PerformClick(); break; }
+                        Get<ComboBox>(Dialog, "fileNameComboBox").Text = FileAnswer;
+                        FileAnswer = null;
+                        Get<Button>(Dialog, "openSaveButton").PerformClick();
+                        break;
+                    default:
+                        if (!Box.Modal) break;
+                        Action<Form> Handler = FormAnswer;
+                        FormAnswer = null;
+                        if (Handler != null) Handler(Box); else Box.DialogResult = DialogResult.Cancel;
+                        break;
+                }
+            }
+            Seen.IntersectWith(Application.OpenForms.Cast<Form>());
+        }
+    }
+}
