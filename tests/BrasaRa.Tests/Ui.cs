@@ -27,6 +27,7 @@ namespace BrasaRa.Tests
         public static string FileAnswer;
         // Handles the next modal form that is neither a message box nor a file dialog
         public static Action<Form> FormAnswer;
+        private static Exception AnswerError;
 
         static Ui()
         {
@@ -64,8 +65,10 @@ namespace BrasaRa.Tests
                 Answers.Clear();
                 FileAnswer = null;
                 FormAnswer = null;
+                AnswerError = null;
                 try { Body(); }
                 catch (Exception E) { Error = E; }
+                Error = Error ?? AnswerError;
             }));
             if (Error != null) ExceptionDispatchInfo.Capture(Error).Throw();
         }
@@ -104,7 +107,7 @@ namespace BrasaRa.Tests
 
         public static T Get<T>(object Target, string Field)
         {
-            return (T)Target.GetType().GetField(Field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Target);
+            return (T)((FieldInfo)Member(Target, Field)).GetValue(Target);
         }
 
         /// <summary>
@@ -112,9 +115,21 @@ namespace BrasaRa.Tests
         /// </summary>
         public static void Click(object Target, string Handler, EventArgs Args = null)
         {
-            MethodInfo Method = Target.GetType().GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            MethodInfo Method = (MethodInfo)Member(Target, Handler);
             try { Method.Invoke(Target, new object[] { Target, Args ?? EventArgs.Empty }); }
             catch (TargetInvocationException E) { ExceptionDispatchInfo.Capture(E.InnerException).Throw(); }
+        }
+
+        /// <summary>
+        /// A field or method of Target's class or of a class it derives from.
+        /// </summary>
+        private static MemberInfo Member(object Target, string Name)
+        {
+            for (Type Owner = Target.GetType(); ; Owner = Owner.BaseType)
+            {
+                MemberInfo[] Found = Owner.GetMember(Name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (Found.Length > 0) return Found[0];
+            }
         }
 
         private static void AnswerForms()
@@ -132,10 +147,12 @@ namespace BrasaRa.Tests
                         Button Choice = Buttons[0];
                         if (Rule >= 0)
                         {
-                            Choice = Buttons.First(B => B.DialogResult == Answers[Rule].Value);
+                            // Mono's box buttons carry their result only in their text.
+                            Choice = Buttons.First(B => B.Text.Replace("&", "") == Answers[Rule].Value.ToString());
                             Answers.RemoveAt(Rule);
                         }
-                        Choice.PerformClick();
+                        // The box may belong to another thread; its own loop takes the click.
+                        Choice.BeginInvoke(new Action(Choice.PerformClick));
                         break;
                     case "DialogForm":
                         FileDialog Dialog = Get<FileDialog>(Box, "owner");
@@ -148,7 +165,13 @@ namespace BrasaRa.Tests
                         if (!Box.Modal) break;
                         Action<Form> Handler = FormAnswer;
                         FormAnswer = null;
-                        if (Handler != null) Handler(Box); else Box.DialogResult = DialogResult.Cancel;
+                        // Run from the dialog's own loop, so boxes it opens are answered too.
+                        Box.BeginInvoke(new Action(() =>
+                        {
+                            try { if (Handler != null) Handler(Box); }
+                            catch (Exception E) { AnswerError = E; }
+                            if (Handler == null || AnswerError != null) Box.DialogResult = DialogResult.Cancel;
+                        }));
                         break;
                 }
             }
