@@ -175,7 +175,6 @@ namespace BrasaRa.Tests
                         break;
                 }
             }
-            Seen.IntersectWith(Application.OpenForms.Cast<Form>());
         }
     }
 }
