@@ -212,10 +212,11 @@ namespace BrasaRa.Tests
                 PubilcValue.RWXCom.Init(new[] { "demo", "demo123" }, 10, "YOUR_OEM_ID", 600);
                 try
                 {
+                    int Popups = Application.OpenForms.OfType<TAnnouncEment>().Count();
                     TMainForm Form = MainWindow.Open(MainWindow.SignIn("demo", "demo123"));
                     Assert.True(Ui.Get<ToolStripMenuItem>(Form, "menu_Announcement").IsDisposed);
                     Assert.Equal("群成员提取助手（不加群提取QQ群成员）　V5.8", Form.Text);
-                    Assert.Empty(Application.OpenForms.OfType<TAnnouncEment>());
+                    Assert.Equal(Popups, Application.OpenForms.OfType<TAnnouncEment>().Count());
                     MainWindow.Close(Form);
                 }
                 finally

@@ -21,6 +21,7 @@ namespace BrasaRa.Tests
         private static Control Host;
         private static readonly List<KeyValuePair<string, DialogResult>> Answers = new List<KeyValuePair<string, DialogResult>>();
         private static readonly HashSet<Form> Seen = new HashSet<Form>();
+        private static readonly Dictionary<Form, DateTime> ShownAt = new Dictionary<Form, DateTime>();
         // Texts of the message boxes answered since the last Reset
         public static readonly List<string> Boxes = new List<string>();
         // The path typed into the next file dialog; null cancels it
@@ -132,12 +133,25 @@ namespace BrasaRa.Tests
             }
         }
 
+        /// <summary>
+        /// Mono shows a dialog and handles messages before its modal loop runs, so a dialog is
+        /// answered only once it has been up for a while.
+        /// </summary>
+        private static bool Settled(Form Box)
+        {
+            DateTime Since;
+            if (!ShownAt.TryGetValue(Box, out Since)) ShownAt[Box] = Since = DateTime.Now;
+            return DateTime.Now - Since > TimeSpan.FromMilliseconds(200);
+        }
+
         private static void AnswerForms()
         {
             foreach (Form Box in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (!Box.Visible || !Seen.Add(Box)) continue;
-                switch (Box.GetType().Name)
+                string Kind = Box.GetType().Name;
+                if (!Box.Visible || Seen.Contains(Box) || Kind != "MessageBoxForm" && Kind != "DialogForm" && !Settled(Box)) continue;
+                Seen.Add(Box);
+                switch (Kind)
                 {
                     case "MessageBoxForm":
                         string Text = Get<string>(Box, "msgbox_text");
