@@ -109,6 +109,7 @@ namespace BrasaRa.Tests
                 Assert.False(Form.userData.QQ_btn_StartSearch.Enabled);
                 Ui.Pump(2000);
                 Assert.Equal(1, Ui.Boxes.Count(Box => Box.StartsWith("您的使用时间已到，将禁用搜索和导出功能")));
+                Assert.Equal(1, Ui.Boxes.Count(Box => Box.StartsWith("您的试用时间已到，将禁用搜索功能")));
                 MainWindow.Close(Form);
             });
         }
