@@ -173,13 +173,13 @@ namespace BrasaRa.AppMain
                             if (num > 3)
                             {
                                 MsgBox.Show(MsgBox.MsgBoxType.error, this, "您的登录密码可能被修改或不正确，您被迫下线！如有疑问请与在线客服联系！", new string[0]);
-                                System.Windows.Forms.Application.Exit();
+                                base.Invoke(new Action(System.Windows.Forms.Application.Exit));
                             }
                         }
                         else if (result == "Database connect error")
                         {
                             MsgBox.Show(MsgBox.MsgBoxType.error, this, "数据库连接失败，请联系在线客服协助解决", new string[0]);
-                            System.Windows.Forms.Application.Exit();
+                            base.Invoke(new Action(System.Windows.Forms.Application.Exit));
                         }
                         else if (result == "Success")
                         {
