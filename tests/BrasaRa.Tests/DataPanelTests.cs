@@ -167,18 +167,20 @@ namespace BrasaRa.Tests
                 System.Drawing.Rectangle Row = List.Items[1].Bounds;
                 Ui.Click(Panel, "Group_lv_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, Row.Left + 4, Row.Top + 4, 0));
                 Assert.Equal(new[] { false, true, false }, Groups.Select(Item => Item.Selected));
+                Ui.Click(Panel, "Group_lv_ItemCheck", new ItemCheckEventArgs(2, CheckState.Checked, CheckState.Unchecked));
+                Assert.Equal(new[] { false, true, true }, Groups.Select(Item => Item.Selected));
 
                 Ui.Click(Panel, "Group_tsm_SelectInvert_Click");
-                Assert.Equal(new[] { true, false, true }, Groups.Select(Item => Item.Selected));
+                Assert.Equal(new[] { true, false, false }, Groups.Select(Item => Item.Selected));
                 Ui.Click(Panel, "Group_tsm_SelectRemove_Click");
-                Assert.Equal(new long[] { 23480000 }, Nums(Groups));
-                Assert.Equal(1, List.VirtualListSize);
+                Assert.Equal(new long[] { 23480000, 34500002 }, Nums(Groups));
+                Assert.Equal(2, List.VirtualListSize);
                 Ui.Click(Panel, "Group_tsm_SelectAll_Click");
-                Assert.True(Groups[0].Selected);
+                Assert.True(Groups.All(Item => Item.Selected));
 
                 Ui.Answer("是否需要清空列表", DialogResult.No);
                 Ui.Click(Panel, "Group_tsm_Clear_Click");
-                Assert.Single(Groups);
+                Assert.Equal(2, Groups.Count);
                 Ui.Answer("是否需要清空列表", DialogResult.Yes);
                 Ui.Click(Panel, "Group_tsm_Clear_Click");
                 Assert.Empty(Groups);

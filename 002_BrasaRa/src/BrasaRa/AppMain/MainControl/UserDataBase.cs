@@ -356,6 +356,21 @@ namespace BrasaRa.AppMain.MainControl
         }
 
         /// <summary>
+        /// 复选框状态改变时
+        /// </summary>
+        private void Group_lv_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            // Mono handles a click on the check box itself and raises only ItemCheck, not
+            // MouseClick. The new state is stored as it is, so a click that raises both still
+            // flips the entry once.
+            if (Group != null && e.Index > -1 && e.Index < Group.Count)
+            {
+                Group[e.Index].Selected = e.NewValue == CheckState.Checked;
+                Group_lv.Invalidate();
+            }
+        }
+
+        /// <summary>
         /// 获取指定上级分类的分类
         /// </summary>
         /// <param name="Superiors">上级</param>
@@ -1926,6 +1941,7 @@ namespace BrasaRa.AppMain.MainControl
             Group_lv.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.Group_lv_ColumnClick);
             Group_lv.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.Group_lv_RetrieveVirtualItem);
             Group_lv.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Group_lv_MouseClick);
+            Group_lv.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.Group_lv_ItemCheck);
             // 
             // Group_ch_Check
             // 
