@@ -4,6 +4,7 @@
  * is shown on the owner's thread.
  */
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace bfbqf
@@ -16,6 +17,9 @@ namespace bfbqf
         {
             if (Args != null && Args.Length > 0) Text = string.Format(Text, Args);
             Control OwnerControl = Owner as Control;
+            // A worker thread's box waits until its owner has a window, so it shows on the owner's thread.
+            if (OwnerControl != null && Thread.CurrentThread.GetApartmentState() != ApartmentState.STA)
+                while (!OwnerControl.IsDisposed && !OwnerControl.IsHandleCreated) Thread.Sleep(50);
             if (OwnerControl != null && (OwnerControl.IsDisposed || !OwnerControl.IsHandleCreated)) Owner = null;
             else if (OwnerControl != null && OwnerControl.InvokeRequired)
                 return (DialogResult)OwnerControl.Invoke(new Func<DialogResult>(() => Show(Type, Owner, Text)));
