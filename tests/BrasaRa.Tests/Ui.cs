@@ -20,7 +20,8 @@ namespace BrasaRa.Tests
     {
         private static Control Host;
         private static readonly List<KeyValuePair<string, DialogResult>> Answers = new List<KeyValuePair<string, DialogResult>>();
-        private static readonly HashSet<Form> Seen = new HashSet<Form>();
+        private static readonly Dictionary<Form, Action> Replies = new Dictionary<Form, Action>();
+        private static readonly Dictionary<Form, DateTime> RepliedAt = new Dictionary<Form, DateTime>();
         private static readonly Dictionary<Form, DateTime> ShownAt = new Dictionary<Form, DateTime>();
         // Texts of the message boxes answered since the last Reset
         public static readonly List<string> Boxes = new List<string>();
@@ -134,60 +135,83 @@ namespace BrasaRa.Tests
         }
 
         /// <summary>
-        /// Mono shows a dialog and handles messages before its modal loop runs, so a dialog is
-        /// answered only once it has been up for a while.
+        /// Mono shows a dialog and handles messages before its modal loop runs, and that loop
+        /// forgets a close asked for earlier; so a dialog is answered once it has been up a while.
         /// </summary>
         private static bool Settled(Form Box)
         {
             DateTime Since;
             if (!ShownAt.TryGetValue(Box, out Since)) ShownAt[Box] = Since = DateTime.Now;
-            return DateTime.Now - Since > TimeSpan.FromMilliseconds(200);
+            return DateTime.Now - Since > TimeSpan.FromMilliseconds(150);
         }
 
         private static void AnswerForms()
         {
             foreach (Form Box in Application.OpenForms.Cast<Form>().ToArray())
             {
-                string Kind = Box.GetType().Name;
-                if (!Box.Visible || Seen.Contains(Box) || Kind != "MessageBoxForm" && Kind != "DialogForm" && !Settled(Box)) continue;
-                Seen.Add(Box);
-                switch (Kind)
+                if (!Box.Visible || !Settled(Box)) continue;
+                Action Reply;
+                if (Replies.TryGetValue(Box, out Reply))
                 {
-                    case "MessageBoxForm":
-                        string Text = Get<string>(Box, "msgbox_text");
-                        Boxes.Add(Text);
-                        Button[] Buttons = Get<Button[]>(Box, "buttons").Where(B => B != null).ToArray();
-                        int Rule = Answers.FindIndex(A => Text.Contains(A.Key));
-                        Button Choice = Buttons[0];
-                        if (Rule >= 0)
-                        {
-                            // Mono's box buttons carry their result only in their text.
-                            Choice = Buttons.First(B => B.Text.Replace("&", "") == Answers[Rule].Value.ToString());
-                            Answers.RemoveAt(Rule);
-                        }
-                        // The box may belong to another thread; its own loop takes the click.
-                        Choice.BeginInvoke(new Action(Choice.PerformClick));
-                        break;
-                    case "DialogForm":
-                        FileDialog Dialog = Get<FileDialog>(Box, "owner");
-                        if (FileAnswer == null) { Get<Button>(Dialog, "cancelButton").PerformClick(); break; }
-                        Get<ComboBox>(Dialog, "fileNameComboBox").Text = FileAnswer;
-                        FileAnswer = null;
-                        Get<Button>(Dialog, "openSaveButton").PerformClick();
-                        break;
-                    default:
-                        if (!Box.Modal) break;
-                        Action<Form> Handler = FormAnswer;
-                        FormAnswer = null;
-                        // Run from the dialog's own loop, so boxes it opens are answered too.
-                        Box.BeginInvoke(new Action(() =>
-                        {
-                            try { if (Handler != null) Handler(Box); }
-                            catch (Exception E) { AnswerError = E; }
-                            if (Handler == null || AnswerError != null) Box.DialogResult = DialogResult.Cancel;
-                        }));
-                        break;
+                    // A box opened while another one was starting can lose its answer: answer again.
+                    // The test's own dialogs are only closed again, with the result they have.
+                    if (DateTime.Now - RepliedAt[Box] < TimeSpan.FromSeconds(1)) continue;
+                    if (Box.GetType().Name != "MessageBoxForm" && Box.GetType().Name != "DialogForm")
+                        Reply = () => Box.DialogResult = Box.DialogResult == DialogResult.None ? DialogResult.Cancel : Box.DialogResult;
                 }
+                else
+                {
+                    Reply = Decide(Box);
+                    if (Reply == null) continue;
+                    Replies[Box] = Reply;
+                }
+                RepliedAt[Box] = DateTime.Now;
+                // The box may belong to another thread; its own loop takes the answer.
+                Box.BeginInvoke(Reply);
+            }
+        }
+
+        /// <summary>
+        /// How the test answers this box or dialog; null for a form that is not modal.
+        /// </summary>
+        private static Action Decide(Form Box)
+        {
+            switch (Box.GetType().Name)
+            {
+                case "MessageBoxForm":
+                    string Text = Get<string>(Box, "msgbox_text");
+                    Boxes.Add(Text);
+                    Button[] Buttons = Get<Button[]>(Box, "buttons").Where(B => B != null).ToArray();
+                    int Rule = Answers.FindIndex(A => Text.Contains(A.Key));
+                    Button Choice = Buttons[0];
+                    if (Rule >= 0)
+                    {
+                        // Mono's box buttons carry their result only in their text.
+                        Choice = Buttons.First(B => B.Text.Replace("&", "") == Answers[Rule].Value.ToString());
+                        Answers.RemoveAt(Rule);
+                    }
+                    return Choice.PerformClick;
+                case "DialogForm":
+                    FileDialog Dialog = Get<FileDialog>(Box, "owner");
+                    string Path = FileAnswer;
+                    FileAnswer = null;
+                    if (Path == null) return Get<Button>(Dialog, "cancelButton").PerformClick;
+                    return () =>
+                    {
+                        Get<ComboBox>(Dialog, "fileNameComboBox").Text = Path;
+                        Get<Button>(Dialog, "openSaveButton").PerformClick();
+                    };
+                default:
+                    if (!Box.Modal) return null;
+                    Action<Form> Handler = FormAnswer;
+                    FormAnswer = null;
+                    // Runs from the dialog's own loop, so boxes it opens are answered too.
+                    return () =>
+                    {
+                        try { if (Handler != null) Handler(Box); }
+                        catch (Exception E) { AnswerError = E; }
+                        if (Handler == null || AnswerError != null) Box.DialogResult = DialogResult.Cancel;
+                    };
             }
         }
     }
