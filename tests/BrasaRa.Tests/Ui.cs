@@ -23,7 +23,7 @@ namespace BrasaRa.Tests
         private static readonly Dictionary<Form, Action> Replies = new Dictionary<Form, Action>();
         private static readonly Dictionary<Form, DateTime> RepliedAt = new Dictionary<Form, DateTime>();
         private static readonly Dictionary<Form, DateTime> ShownAt = new Dictionary<Form, DateTime>();
-        // Texts of the message boxes answered since the last Reset
+        // Texts of the message boxes answered since the test began
         public static readonly List<string> Boxes = new List<string>();
         // The path typed into the next file dialog; null cancels it
         public static string FileAnswer;
