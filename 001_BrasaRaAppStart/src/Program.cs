@@ -226,9 +226,13 @@ namespace BrasaRa.AppStart
                 //复制启动程序用来更新
                 try { File.Copy(Application.ExecutablePath, Application.StartupPath + @"\启动程序.exe"); } catch (Exception EX) { Console.WriteLine(EX.Message); }
                 try { File.Copy(Application.ExecutablePath + ".config", Application.StartupPath + @"\启动程序.exe.config"); } catch (Exception EX) { Console.WriteLine(EX.Message); }
-                File.WriteAllText(Application.StartupPath + @"\ExecutablePath.txt", Application.ExecutablePath, Encoding.UTF8);
-                Process.Start(Path.Combine(Application.StartupPath, "启动程序.exe"), string.Join(" ", args));
-                Environment.Exit(0);
+                //复制失败时在原程序中继续运行
+                if (File.Exists(Application.StartupPath + @"\启动程序.exe"))
+                {
+                    File.WriteAllText(Application.StartupPath + @"\ExecutablePath.txt", Application.ExecutablePath, Encoding.UTF8);
+                    Process.Start(Path.Combine(Application.StartupPath, "启动程序.exe"), string.Join(" ", args));
+                    Environment.Exit(0);
+                }
             }
             else
             {
