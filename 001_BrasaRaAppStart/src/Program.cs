@@ -271,7 +271,7 @@ namespace BrasaRa.AppStart
             #endregion
             CheckUpdateV2(
                    IntPtr.Zero,
-                   new StringBuilder("http://update.vendor-i.example/CheckUpdate.php?skey=YOUR_UPDATE_KEY"),
+                   new StringBuilder("https://update.vendor-i.example/CheckUpdate.php?skey=YOUR_UPDATE_KEY"),
                    new StringBuilder(Application.StartupPath + @"\"),
                    new StringBuilder(Path.GetFileName(Application.ExecutablePath)),
                    new StringBuilder(Path.GetFileName(Application.ExecutablePath)),
