@@ -45,10 +45,11 @@ namespace BrasaRa.Tests
         }
 
         [Fact]
-        public void CancelOrAnEmptyBoxGivesCancelAndF5GivesRefresh()
+        public void CancelAnEmptyBoxOrClosingGivesCancelAndF5GivesRefresh()
         {
             Assert.Equal("CANCEL", Show(100, Dialog => { Type(Dialog, "ab"); Ui.Get<Button>(Dialog, "btn_Cancel").PerformClick(); }));
             Assert.Equal("CANCEL", Show(100, Dialog => Ui.Click(Dialog, "btn_OK_Click")));
+            Assert.Equal("CANCEL", Show(100, Dialog => { Type(Dialog, "ab"); Dialog.Close(); }));
             Assert.Equal("REFRESH", Show(100, Dialog => { Type(Dialog, "ab"); Ui.Click(Dialog, "TInputVC_KeyDown", new KeyEventArgs(Keys.F5)); }));
         }
 

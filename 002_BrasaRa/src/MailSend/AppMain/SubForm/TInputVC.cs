@@ -2,8 +2,8 @@
  * Shows a verification-code image in a modal, topmost dialog and returns the typed code in upper
  * case. ShowDialog sizes the controls to the image, optionally loads a sound for the timer to
  * replay, blocks until a handler sets DialogResult, then releases the sound. The handlers pass
- * results only through tb_VC.Text: Cancel and F5 overwrite it with marker words that upper-casing
- * turns into CANCEL and REFRESH.
+ * results through tb_VC.Text: Cancel and F5 overwrite it with marker words that upper-casing
+ * turns into CANCEL and REFRESH; a close by the title bar also gives CANCEL.
  */
 using System;
 using System.ComponentModel;
@@ -114,8 +114,8 @@ namespace MailSend.AppMain.SubForm
 				this.sp.Dispose();
 			}
 
-			// Empty input is reported as CANCEL.
-			if (String.IsNullOrEmpty(this.tb_VC.Text))
+			// Empty input, or a close without OK or F5, is reported as CANCEL.
+			if (String.IsNullOrEmpty(this.tb_VC.Text) || this.DialogResult == DialogResult.Cancel)
 			{
 				this.tb_VC.Text = "Cancel";
 			}
@@ -146,7 +146,7 @@ namespace MailSend.AppMain.SubForm
 				this.tb_VC.Text = "Refresh";
 				// Setting DialogResult closes the modal dialog; ShowDialog then returns this
 				// marker as REFRESH.
-				this.DialogResult = DialogResult.Cancel;
+				this.DialogResult = DialogResult.Retry;
 			}
 			else if (e.KeyCode == Keys.Return)
 			{
