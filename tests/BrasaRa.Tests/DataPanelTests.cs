@@ -88,6 +88,19 @@ namespace BrasaRa.Tests
 
         private static long[] Nums(IEnumerable<TGroup> List) { return List.Select(Item => Item.Num).ToArray(); }
 
+        /// <summary>
+        /// Runs a duplicate filter of a list while a click on that list's 删除 item waits for the
+        /// first moment the filter lets messages through.
+        /// </summary>
+        private void FilterWhileRemoving(string List, string Filter)
+        {
+            ToolStripMenuItem Remove = Control<ToolStripMenuItem>(List + "_tsm_SelectRemove"), Clear = Control<ToolStripMenuItem>(List + "_tsm_Clear");
+            EventHandler ClickRemove = (s, e) => { if (!Clear.Enabled) Panel.BeginInvoke(new Action(Remove.PerformClick)); };
+            Clear.EnabledChanged += ClickRemove;
+            try { Ui.Click(Panel, Filter); }
+            finally { Clear.EnabledChanged -= ClickRemove; }
+        }
+
         [Fact]
         public void KeywordSearchListsTheMatchingGroupsOfEveryTable()
         {
@@ -208,8 +221,8 @@ namespace BrasaRa.Tests
         {
             Run(() =>
             {
-                Groups.AddRange(new[] { 23456789L, 12345678, 23456790, 12345678 }.Select((Num, i) => new TGroup { Num = Num, Name = "g" + i, Info = "" }));
-                Ui.Click(Panel, "Group_tsm_DuplicateFilter_Click");
+                Groups.AddRange(new[] { 23456789L, 12345678, 23456790, 12345678 }.Select((Num, i) => new TGroup { Num = Num, Name = "g" + i, Info = "", Selected = i == 0 }));
+                FilterWhileRemoving("Group", "Group_tsm_DuplicateFilter_Click");
                 Assert.Equal(new long[] { 23456789, 23456790, 12345678 }, Nums(Groups));
                 Assert.Equal("g1", Groups[2].Name);
                 Assert.Contains(Ui.Boxes, Box => Box.Contains("原群数据总数 4 个\n当前群数据总数 3 个"));
@@ -269,9 +282,12 @@ namespace BrasaRa.Tests
             {
                 TQQ[] List = { Member(10001, 12399999), Member(10001, 12345678), Member(10002, 12345678), Member(10001, 12399999), Member(10002, 12340000) };
                 Members.AddRange(List);
-                Ui.Click(Panel, "QQ_tsm_DuplicateFilter_ByGroup_Click");
+                Control<ListView>("QQ_lv").VirtualListSize = List.Length;
+                Control<ListView>("QQ_lv").SelectedIndices.Add(0);
+                FilterWhileRemoving("QQ", "QQ_tsm_DuplicateFilter_ByGroup_Click");
                 Assert.Equal(new[] { List[0], List[1], List[2], List[4] }, Members);
-                Ui.Click(Panel, "QQ_tsm_DuplicateFilter_ByAll_Click");
+                Control<ListView>("QQ_lv").SelectedIndices.Add(0);
+                FilterWhileRemoving("QQ", "QQ_tsm_DuplicateFilter_ByAll_Click");
                 Assert.Equal(new[] { List[0], List[2] }, Members);
                 Assert.Contains(Ui.Boxes, Box => Box.Contains("原QQ总数 4 个\n当前QQ总数 2 个"));
             });

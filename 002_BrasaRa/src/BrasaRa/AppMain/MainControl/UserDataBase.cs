@@ -678,10 +678,12 @@ namespace BrasaRa.AppMain.MainControl
                 Group_tsm_Export.Enabled = false;
                 Group_tsm_Input.Enabled = false;
                 Group_tsm_DuplicateFilter.Enabled = false;
+                Group_tsm_SelectRemove.Enabled = false;
                 Group_tsm_Clear.Enabled = false;
                 QQ_btn_StartSearch.Enabled = false;
                 QQ_tsm_Export.Enabled = false;
                 QQ_tsm_DuplicateFilter.Enabled = false;
+                QQ_tsm_SelectRemove.Enabled = false;
                 QQ_tsm_Clear.Enabled = false;
 
                 BaseFrom.SetProgressBar(100, 0);
@@ -740,10 +742,12 @@ namespace BrasaRa.AppMain.MainControl
                 Group_tsm_Export.Enabled = true;
                 Group_tsm_Input.Enabled = true;
                 Group_tsm_DuplicateFilter.Enabled = true;
+                Group_tsm_SelectRemove.Enabled = true;
                 Group_tsm_Clear.Enabled = true;
                 QQ_btn_StartSearch.Enabled = true;
                 QQ_tsm_Export.Enabled = true;
                 QQ_tsm_DuplicateFilter.Enabled = true;
+                QQ_tsm_SelectRemove.Enabled = true;
                 QQ_tsm_Clear.Enabled = true;
                 // TimeDiffMilli's result is divided by 1000d to show seconds with a fraction.
                 MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
@@ -1123,10 +1127,12 @@ namespace BrasaRa.AppMain.MainControl
                 Group_tsm_Export.Enabled = false;
                 Group_tsm_Input.Enabled = false;
                 Group_tsm_DuplicateFilter.Enabled = false;
+                Group_tsm_SelectRemove.Enabled = false;
                 Group_tsm_Clear.Enabled = false;
                 QQ_btn_StartSearch.Enabled = false;
                 QQ_tsm_Export.Enabled = false;
                 QQ_tsm_DuplicateFilter.Enabled = false;
+                QQ_tsm_SelectRemove.Enabled = false;
                 QQ_tsm_Clear.Enabled = false;
 
                 BaseFrom.SetProgressBar(100, 0);
@@ -1209,10 +1215,12 @@ namespace BrasaRa.AppMain.MainControl
                 Group_tsm_Export.Enabled = true;
                 Group_tsm_Input.Enabled = true;
                 Group_tsm_DuplicateFilter.Enabled = true;
+                Group_tsm_SelectRemove.Enabled = true;
                 Group_tsm_Clear.Enabled = true;
                 QQ_btn_StartSearch.Enabled = true;
                 QQ_tsm_Export.Enabled = true;
                 QQ_tsm_DuplicateFilter.Enabled = true;
+                QQ_tsm_SelectRemove.Enabled = true;
                 QQ_tsm_Clear.Enabled = true;
                 // Reports seconds taken and the counts before and after.
                 MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
@@ -1237,10 +1245,12 @@ namespace BrasaRa.AppMain.MainControl
                 Group_tsm_Export.Enabled = false;
                 Group_tsm_Input.Enabled = false;
                 Group_tsm_DuplicateFilter.Enabled = false;
+                Group_tsm_SelectRemove.Enabled = false;
                 Group_tsm_Clear.Enabled = false;
                 QQ_btn_StartSearch.Enabled = false;
                 QQ_tsm_Export.Enabled = false;
                 QQ_tsm_DuplicateFilter.Enabled = false;
+                QQ_tsm_SelectRemove.Enabled = false;
                 QQ_tsm_Clear.Enabled = false;
 
                 BaseFrom.SetProgressBar(100, 0);
@@ -1292,10 +1302,12 @@ namespace BrasaRa.AppMain.MainControl
                 Group_tsm_Export.Enabled = true;
                 Group_tsm_Input.Enabled = true;
                 Group_tsm_DuplicateFilter.Enabled = true;
+                Group_tsm_SelectRemove.Enabled = true;
                 Group_tsm_Clear.Enabled = true;
                 QQ_btn_StartSearch.Enabled = true;
                 QQ_tsm_Export.Enabled = true;
                 QQ_tsm_DuplicateFilter.Enabled = true;
+                QQ_tsm_SelectRemove.Enabled = true;
                 QQ_tsm_Clear.Enabled = true;
                 MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
                     string.Format("过滤完成。\n耗时 {0} 秒\n原QQ总数 {1} 个\n当前QQ总数 {2} 个",
