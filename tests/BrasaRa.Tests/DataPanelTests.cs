@@ -323,7 +323,7 @@ namespace BrasaRa.Tests
                 string File = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".TXT");
                 Ui.FileAnswer = File;
                 Ui.Click(Panel, "QQ_tsm_Export_Click");
-                Assert.Equal(new[] { "10003\t阿强\t男\t28\t12350001\t群主", "10006\t王老师\t女\t41\t12350001\t成员", "10007\t路人甲\t女\t30\t12350001\t成员" }, System.IO.File.ReadAllLines(File));
+                Assert.Equal(new[] { "10003\t阿强\t男\t28\t12350001\t群主", "10006\t王老师\t女\t41\t12350001\t成员", "10007\t路人甲\t未知\t30\t12350001\t成员" }, System.IO.File.ReadAllLines(File));
             });
         }
 

@@ -1377,7 +1377,7 @@ namespace BrasaRa.AppMain.MainControl
                             // in group 123456 writes "10001:123456".
                             Line = Line.Replace("{Q}", TempQQ.Num.ToString());
                             Line = Line.Replace("{N}", TempQQ.Nick);
-                            Line = Line.Replace("{E}", TempQQ.Gender == GenderEnum.男 ? "男" : "女");
+                            Line = Line.Replace("{E}", TempQQ.Gender == GenderEnum.男 ? "男" : TempQQ.Gender == GenderEnum.女 ? "女" : "未知");
                             Line = Line.Replace("{A}", TempQQ.Age.ToString());
                             Line = Line.Replace("{G}", TempQQ.GroupNum.ToString());
                             Line = Line.Replace("{U}", TempQQ.Auth == AuthEnum.群主 ? "群主" : TempQQ.Auth == AuthEnum.管理员 ? "管理员" : "成员");
