@@ -808,7 +808,8 @@ namespace BrasaRa.AppMain.MainControl
                 {
                     int Count = Group.Count;
                     int i = 0;
-                    foreach (TGroup TempGroup in Group)
+                    // A copy, so the list may change while DoEvents below lets clicks run.
+                    foreach (TGroup TempGroup in Group.ToArray())
                     {
                         // Checked again for each row. If either condition stops holding during the
                         // loop, an empty line is written instead, so the file still has one line
@@ -1365,7 +1366,8 @@ namespace BrasaRa.AppMain.MainControl
                 {
                     int Count = QQ.Count;
                     int i = 0;
-                    foreach (TQQ TempQQ in QQ)
+                    // A copy, so the list may change while DoEvents below lets clicks run.
+                    foreach (TQQ TempQQ in QQ.ToArray())
                     {
                         // Checked again for each row. If a check fails during the loop, an empty
                         // line keeps the one-line-per-entry shape.
