@@ -65,6 +65,68 @@ namespace WinHttp
         [DispId(5)]
         void Send([In, MarshalAs(UnmanagedType.Struct), Optional] object Body);
         
+        // The properties take their vtable slots here, between Send and WaitForResponse.
+        [DispId(7)]
+        int Status
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(7)]
+            get;
+        }
+
+        [DispId(8)]
+        string StatusText
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(8)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [DispId(9)]
+        string ResponseText
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(9)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [DispId(10)]
+        object ResponseBody
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(10)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+        }
+
+        [DispId(11)]
+        object ResponseStream
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(11)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+        }
+
+        /// <summary>
+        /// The Option property, read and written by option; its value is a VARIANT.
+        /// </summary>
+        [DispId(6)]
+        [IndexerName("Option")]
+        object this[[In] WinHttpRequestOption Option]
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(6)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(6)]
+            [param: In, MarshalAs(UnmanagedType.Struct)]
+            set;
+        }
+
         /// <summary>
         /// Timeout is an optional VARIANT. The result comes back as a COM boolean marshaled to
         /// bool.

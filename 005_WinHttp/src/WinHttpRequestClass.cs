@@ -66,6 +66,67 @@ namespace WinHttp
         [DispId(5)]
         public virtual extern void Send([In, MarshalAs(UnmanagedType.Struct), Optional] object Body);
 
+        [DispId(7)]
+        public virtual extern int Status
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(7)]
+            get;
+        }
+
+        [DispId(8)]
+        public virtual extern string StatusText
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(8)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [DispId(9)]
+        public virtual extern string ResponseText
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(9)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [DispId(10)]
+        public virtual extern object ResponseBody
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(10)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+        }
+
+        [DispId(11)]
+        public virtual extern object ResponseStream
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(11)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+        }
+
+        /// <summary>
+        /// The Option property, read and written by option; its value is a VARIANT.
+        /// </summary>
+        [DispId(6)]
+        [IndexerName("Option")]
+        public virtual extern object this[[In] WinHttpRequestOption Option]
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(6)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(6)]
+            [param: In, MarshalAs(UnmanagedType.Struct)]
+            set;
+        }
+
         /// <summary>
         /// The COM boolean result is marshaled to bool.
         /// </summary>
