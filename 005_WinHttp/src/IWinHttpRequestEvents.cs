@@ -26,7 +26,7 @@ namespace WinHttp
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig,
                     MethodCodeType = MethodCodeType.Runtime)]
-        void OnResponseDataAvailable([In] ref Array Data);
+        void OnResponseDataAvailable([In, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_UI1)] ref Array Data);
 
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig,
                     MethodCodeType = MethodCodeType.Runtime)]
