@@ -245,7 +245,7 @@ namespace BrasaRa.AppLogin
 			set
 			{
 				this._Rectangle = value;
-				this.ResumeLayout();
+				this.Invalidate();
 			}
 		}
 		
@@ -256,7 +256,7 @@ namespace BrasaRa.AppLogin
 			set
 			{
 				this._Color = value;
-				this.ResumeLayout();
+				this.Invalidate();
 			}
 		}
 		
@@ -267,7 +267,7 @@ namespace BrasaRa.AppLogin
 			set
 			{
 				base.Text = value;
-				this.ResumeLayout();
+				this.Invalidate();
 			}
 		}
 		
@@ -278,18 +278,19 @@ namespace BrasaRa.AppLogin
 			set
 			{
 				base.Font = value;
-				this.ResumeLayout();
+				this.Invalidate();
 			}
 		}
 		
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			using (SolidBrush Brush = new SolidBrush(this._Color))
 			using (StringFormat sf = new StringFormat())
 			{
 				sf.Alignment = StringAlignment.Center;
 				sf.LineAlignment = StringAlignment.Center;
-				e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this._Color), this._Rectangle, sf);
+				e.Graphics.DrawString(this.Text, this.Font, Brush, this._Rectangle, sf);
 			}
 		}
 	}
