@@ -703,7 +703,7 @@ namespace BrasaRa.AppMain
             this.PerformLayout();
         }
 
-        private void KeyTopFrom_OutKeyword(string Keyword)
+        private void KeyTopForm_OutKeyword(string Keyword)
         {
             if (((!this.userData.Group_btn_StartSearch.Enabled || !this.userData.QQ_btn_StartSearch.Enabled) || (this.userData.Group_btn_StartSearch.Text != "开始搜索QQ群")) || (this.userData.QQ_btn_StartSearch.Text != "提取勾选群的群成员"))
             {
@@ -1038,7 +1038,7 @@ namespace BrasaRa.AppMain
         private void menu_Top_Click(object sender, EventArgs e)
         {
             TKeywordTop top = new TKeywordTop();
-            top.OutKeyword += new TKeywordTop.DOutKeyword(this.KeyTopFrom_OutKeyword);
+            top.OutKeyword += new TKeywordTop.DOutKeyword(this.KeyTopForm_OutKeyword);
             top.Show();
         }
 

@@ -32,7 +32,7 @@ namespace BrasaRa.AppMain.MainControl
     public class UserDataBase : UserControl
     {
         // TMainForm
-        private TMainForm BaseFrom;
+        private TMainForm BaseForm;
         // 群搜索管理
         private TGroupSearchMag GroupSearchMag = new TGroupSearchMag();
         // QQ搜索管理
@@ -84,14 +84,14 @@ namespace BrasaRa.AppMain.MainControl
             LoadSomeData();
             // 加载界面需要的基本数据
             LoadInterface();
-            // TMainFrom
-            BaseFrom = tMainForm;
+            // TMainForm
+            BaseForm = tMainForm;
             // 群搜索管理设置
             GroupSearchMag.LoginUser = this.LoginUser;
             // 更改运行状态时
             GroupSearchMag.ChangeRun += new DChangeRun(GroupSearchMag_ChangeRun);
             // 设置进度条
-            GroupSearchMag.SetProgress += new DSetProgressBar(BaseFrom.SetProgressBar);
+            GroupSearchMag.SetProgress += new DSetProgressBar(BaseForm.SetProgressBar);
             // 显示对话框
             GroupSearchMag.ShowDialog += new DShowDialog(Mag_ShowDialog);
             // 群搜索管理管理器找到了新的QQ群
@@ -101,7 +101,7 @@ namespace BrasaRa.AppMain.MainControl
             // 更改QQ搜索管理运行状态时
             QQSearchMag.ChangeRun += new DChangeRun(QQSearchMag_ChangeRun);
             // 设置进度条
-            QQSearchMag.SetProgress += new DSetProgressBar(BaseFrom.SetProgressBar);
+            QQSearchMag.SetProgress += new DSetProgressBar(BaseForm.SetProgressBar);
             // 显示对话框
             QQSearchMag.ShowDialog += new DShowDialog(Mag_ShowDialog);
             // QQ搜索管理管理器找到了新的QQ
@@ -421,9 +421,9 @@ namespace BrasaRa.AppMain.MainControl
                 // Between one and three keywords are accepted. The raw text, not the split array,
                 // is what goes into KeyWord.
                 if (TempSK == null || TempSK.Length < 1)
-                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "最少要输入一个关键词才行哦！！！");
+                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "最少要输入一个关键词才行哦！！！");
                 else if (TempSK.Length > 3)
-                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "关键词太多啦！！！\n软件最多支持同时3个关键词搜索，每个关键词之间用半角空格\" \"隔开");
+                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "关键词太多啦！！！\n软件最多支持同时3个关键词搜索，每个关键词之间用半角空格\" \"隔开");
                 else
                 {
                     int Temp_Mast;
@@ -511,7 +511,7 @@ namespace BrasaRa.AppMain.MainControl
             if (Group != null && Group.Count > 0)
             {
                 // The list is cleared only after Yes in the confirm box.
-                if (MsgBox.Show(MsgBox.MsgBoxType.Confirm, BaseFrom, "是否需要清空列表？") == DialogResult.Yes)
+                if (MsgBox.Show(MsgBox.MsgBoxType.Confirm, BaseForm, "是否需要清空列表？") == DialogResult.Yes)
                 {
                     Group.Clear();
                     Group_lv.VirtualListSize = 0;
@@ -536,16 +536,16 @@ namespace BrasaRa.AppMain.MainControl
                 if (InData.ShowDialog() == DialogResult.OK)
                 {
                     // 保存文件
-                    string FileNeme = InData.FileName;
+                    string FileName = InData.FileName;
                     // 检测文件是否存在
-                    if (File.Exists(FileNeme))
+                    if (File.Exists(FileName))
                     {
                         // The outer catch swallows open and read failures. Entries added before a
                         // failure stay in Group.
                         try
                         {
                             // 读取文件
-                            StreamReader Read = new StreamReader(FileNeme, Encoding.Default, true);
+                            StreamReader Read = new StreamReader(FileName, Encoding.Default, true);
                             // The finally block closes the reader even when a read throws.
                             try
                             {
@@ -642,13 +642,13 @@ namespace BrasaRa.AppMain.MainControl
             if (LoginUser.UserType != UserTypeEnum.付费会员)
             {
                 // Blocks accounts other than 付费会员 even when the menu item is enabled.
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "普通用户和免费试用用户不支持导出数据。\n若想导出数据，请联系客服购买。");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "普通用户和免费试用用户不支持导出数据。\n若想导出数据，请联系客服购买。");
                 return;
             }
             // 没有设置导出格式
             if (string.IsNullOrEmpty(GlobalSettings.Group_Text_Format))
             {
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "您尚未设置导出格式或导出格式为空\n请点击确定以进行设置");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "您尚未设置导出格式或导出格式为空\n请点击确定以进行设置");
                 using (TOutputEdit_Group EditForm = new TOutputEdit_Group())
                     EditForm.ShowDialog(this);
                 // The format is read again after the editor closes, and the export is abandoned if
@@ -669,7 +669,7 @@ namespace BrasaRa.AppMain.MainControl
             if (Group != null && Group.Count > 0)
             {
                 // The notice is modal and appears before any control is disabled.
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "如列表中的群数据过多则过滤所耗的时间会很长，请耐心等待！！！");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "如列表中的群数据过多则过滤所耗的时间会很长，请耐心等待！！！");
                 // 搜索按钮
                 Group_btn_StartSearch.Enabled = false;
                 // Everything that could change Group or QQ is disabled, because DoEvents below
@@ -686,7 +686,7 @@ namespace BrasaRa.AppMain.MainControl
                 QQ_tsm_SelectRemove.Enabled = false;
                 QQ_tsm_Clear.Enabled = false;
 
-                BaseFrom.SetProgressBar(100, 0);
+                BaseForm.SetProgressBar(100, 0);
                 DateTime StartTime = DateTime.Now;
                 int Count = Group.Count;
                 // Each bucket holds the groups that GetGroupTableName maps to the same value, so a
@@ -717,7 +717,7 @@ namespace BrasaRa.AppMain.MainControl
                     // Count = 1000 the progress value is 40.
                     if (i % 200 == 0)
                     {
-                        BaseFrom.SetProgressBar(100, ((i * 100)) / Count);
+                        BaseForm.SetProgressBar(100, ((i * 100)) / Count);
                         Application.DoEvents();
                     }
                     i++;
@@ -735,7 +735,7 @@ namespace BrasaRa.AppMain.MainControl
                 NewGroup.Clear();
                 // Without this the view keeps the old row count.
                 Group_lv.VirtualListSize = Group.Count;
-                BaseFrom.SetProgressBar(100, 100);
+                BaseForm.SetProgressBar(100, 100);
                 // 搜索按钮
                 Group_btn_StartSearch.Enabled = true;
                 // Turns back on the controls that were disabled before the pass.
@@ -750,7 +750,7 @@ namespace BrasaRa.AppMain.MainControl
                 QQ_tsm_SelectRemove.Enabled = true;
                 QQ_tsm_Clear.Enabled = true;
                 // TimeDiffMilli's result is divided by 1000d to show seconds with a fraction.
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm,
                     string.Format("过滤完成。\n耗时 {0} 秒\n原群数据总数 {1} 个\n当前群数据总数 {2} 个",
                     Time.TimeDiffMilli(StartTime) / 1000d, Count, Group.Count));
             }
@@ -800,7 +800,7 @@ namespace BrasaRa.AppMain.MainControl
             if (string.IsNullOrEmpty(GlobalSettings.Group_Text_Format)) return;
             // The same checks as GroupExport are repeated here because this method takes the path
             // directly.
-            BaseFrom.SetProgressBar(100, 0);
+            BaseForm.SetProgressBar(100, 0);
             try
             {
                 // Always overwrites the target file and writes it as UTF-8.
@@ -831,24 +831,24 @@ namespace BrasaRa.AppMain.MainControl
                         // 33 and 66.
                         if (i % 200 == 0)
                         {
-                            BaseFrom.SetProgressBar(100, (i * 100) / Count);
+                            BaseForm.SetProgressBar(100, (i * 100) / Count);
                             Application.DoEvents();
                         }
                         i++;
                     }
                     // The completion box is shown while the writer is still open, and the file is
                     // closed when the box is dismissed.
-                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "导出完成！！！");
+                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "导出完成！！！");
                 }
             }
             catch
             {
                 // Any failure, including being unable to create the file, shows this one error
                 // message.
-                MsgBox.Show(MsgBox.MsgBoxType.Error, BaseFrom, "导出时出现错误。");
+                MsgBox.Show(MsgBox.MsgBoxType.Error, BaseForm, "导出时出现错误。");
             }
             // Reached on both success and failure, so the bar always ends at 100.
-            BaseFrom.SetProgressBar(100, 100);
+            BaseForm.SetProgressBar(100, 100);
         }
 
         /// <summary>
@@ -857,7 +857,7 @@ namespace BrasaRa.AppMain.MainControl
         private void GroupExport_Excel(string Path, string FileName)
         {
             // Shows a message only. Neither argument is used.
-            MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "Sorry~~\n暂时不支持Excel导出。下个版本加入");
+            MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "Sorry~~\n暂时不支持Excel导出。下个版本加入");
         }
 
         /// <summary>
@@ -1046,7 +1046,7 @@ namespace BrasaRa.AppMain.MainControl
             if (QQ != null && QQ.Count > 0)
             {
                 // Clears only after Yes in the confirm box.
-                if (MsgBox.Show(MsgBox.MsgBoxType.Confirm, BaseFrom, "是否需要清空列表？") == DialogResult.Yes)
+                if (MsgBox.Show(MsgBox.MsgBoxType.Confirm, BaseForm, "是否需要清空列表？") == DialogResult.Yes)
                 {
                     QQ.Clear();
                     QQ_lv.VirtualListSize = 0;
@@ -1091,13 +1091,13 @@ namespace BrasaRa.AppMain.MainControl
             if (LoginUser.UserType != UserTypeEnum.付费会员)
             {
                 // Refuses accounts other than 付费会员 whatever the menu item's state.
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "普通用户和免费试用用户不支持导出数据");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "普通用户和免费试用用户不支持导出数据");
                 return;
             }
             // 没有设置导出格式
             if (string.IsNullOrEmpty(GlobalSettings.QQ_Text_Format))
             {
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "您尚未设置导出格式或导出格式为空\n请点击确定以进行设置");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "您尚未设置导出格式或导出格式为空\n请点击确定以进行设置");
                 using (TOutputEdit_QQ EditForm = new TOutputEdit_QQ())
                     EditForm.ShowDialog(this);
                 // The format is read again after the editor closes, and the export is abandoned if
@@ -1120,7 +1120,7 @@ namespace BrasaRa.AppMain.MainControl
             // stays twice.
             if (QQ != null && QQ.Count > 0)
             {
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "如列表中的QQ过多则过滤所耗的时间会很长，请耐心等待！！！");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "如列表中的QQ过多则过滤所耗的时间会很长，请耐心等待！！！");
                 // 搜索按钮
                 Group_btn_StartSearch.Enabled = false;
                 // Same lockout as the group filter, because DoEvents below could otherwise let
@@ -1136,7 +1136,7 @@ namespace BrasaRa.AppMain.MainControl
                 QQ_tsm_SelectRemove.Enabled = false;
                 QQ_tsm_Clear.Enabled = false;
 
-                BaseFrom.SetProgressBar(100, 0);
+                BaseForm.SetProgressBar(100, 0);
                 DateTime StartTime = DateTime.Now;
                 int Count = QQ.Count;
                 List<TTableItemByGroup> NewQQ = new List<TTableItemByGroup>();
@@ -1190,7 +1190,7 @@ namespace BrasaRa.AppMain.MainControl
                     if (i % 200 == 0)
                     {
                         // Progress as a percentage every 200 members, with DoEvents to repaint.
-                        BaseFrom.SetProgressBar(100, (i * 100) / Count);
+                        BaseForm.SetProgressBar(100, (i * 100) / Count);
                         Application.DoEvents();
                     }
                     i++;
@@ -1209,7 +1209,7 @@ namespace BrasaRa.AppMain.MainControl
                 NewQQ.Clear();
                 // The view row count must follow the new size.
                 QQ_lv.VirtualListSize = QQ.Count;
-                BaseFrom.SetProgressBar(100, 100);
+                BaseForm.SetProgressBar(100, 100);
                 // 搜索按钮
                 Group_btn_StartSearch.Enabled = true;
                 // Turns back on the controls that were disabled before the pass.
@@ -1224,7 +1224,7 @@ namespace BrasaRa.AppMain.MainControl
                 QQ_tsm_SelectRemove.Enabled = true;
                 QQ_tsm_Clear.Enabled = true;
                 // Reports seconds taken and the counts before and after.
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm,
                     string.Format("过滤完成。\n耗时 {0} 秒\n原QQ总数 {1} 个\n当前QQ总数 {2} 个",
                     Time.TimeDiffMilli(StartTime) / 1000d, Count, QQ.Count));
             }
@@ -1239,7 +1239,7 @@ namespace BrasaRa.AppMain.MainControl
             // for each number, whatever group it came from.
             if (QQ != null && QQ.Count > 0)
             {
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "如列表中的QQ过多则过滤所耗的时间会很长，请耐心等待！！！");
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "如列表中的QQ过多则过滤所耗的时间会很长，请耐心等待！！！");
                 // 搜索按钮
                 Group_btn_StartSearch.Enabled = false;
                 // Same lockout as the other filters, for the same DoEvents reason.
@@ -1254,7 +1254,7 @@ namespace BrasaRa.AppMain.MainControl
                 QQ_tsm_SelectRemove.Enabled = false;
                 QQ_tsm_Clear.Enabled = false;
 
-                BaseFrom.SetProgressBar(100, 0);
+                BaseForm.SetProgressBar(100, 0);
                 DateTime StartTime = DateTime.Now;
                 int Count = QQ.Count;
                 List<TTableItemByAll> NewQQ = new List<TTableItemByAll>();
@@ -1282,7 +1282,7 @@ namespace BrasaRa.AppMain.MainControl
                     }
                     if (i % 200 == 0)
                     {
-                        BaseFrom.SetProgressBar(100, (i * 100) / Count);
+                        BaseForm.SetProgressBar(100, (i * 100) / Count);
                         Application.DoEvents();
                     }
                     i++;
@@ -1297,7 +1297,7 @@ namespace BrasaRa.AppMain.MainControl
                 NewQQ.Clear();
                 // Without this the view keeps the old row count.
                 QQ_lv.VirtualListSize = QQ.Count;
-                BaseFrom.SetProgressBar(100, 100);
+                BaseForm.SetProgressBar(100, 100);
                 // 搜索按钮
                 Group_btn_StartSearch.Enabled = true;
                 Group_tsm_Export.Enabled = true;
@@ -1310,7 +1310,7 @@ namespace BrasaRa.AppMain.MainControl
                 QQ_tsm_DuplicateFilter.Enabled = true;
                 QQ_tsm_SelectRemove.Enabled = true;
                 QQ_tsm_Clear.Enabled = true;
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm,
                     string.Format("过滤完成。\n耗时 {0} 秒\n原QQ总数 {1} 个\n当前QQ总数 {2} 个",
                     Time.TimeDiffMilli(StartTime) / 1000d, Count, QQ.Count));
             }
@@ -1358,7 +1358,7 @@ namespace BrasaRa.AppMain.MainControl
             if (string.IsNullOrEmpty(GlobalSettings.QQ_Text_Format)) return;
             // The same checks as QQExport are repeated here because this method takes the path
             // directly.
-            BaseFrom.SetProgressBar(100, 0);
+            BaseForm.SetProgressBar(100, 0);
             try
             {
                 // Always overwrites the target and writes it as UTF-8.
@@ -1388,24 +1388,24 @@ namespace BrasaRa.AppMain.MainControl
                         else Writer.WriteLine("");
                         if (i % 200 == 0)
                         {
-                            BaseFrom.SetProgressBar(100, (i * 100) / Count);
+                            BaseForm.SetProgressBar(100, (i * 100) / Count);
                             Application.DoEvents();
                         }
                         i++;
                     }
                     // Shown while the writer is still open, which closes once the box is
                     // dismissed.
-                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "导出完成！！！");
+                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "导出完成！！！");
                 }
             }
             catch
             {
                 // Any failure, including being unable to create the file, shows this one error
                 // message.
-                MsgBox.Show(MsgBox.MsgBoxType.Error, BaseFrom, "导出时出现错误。");
+                MsgBox.Show(MsgBox.MsgBoxType.Error, BaseForm, "导出时出现错误。");
             }
             // Runs on success and on failure alike.
-            BaseFrom.SetProgressBar(100, 100);
+            BaseForm.SetProgressBar(100, 100);
         }
 
         /// <summary>
@@ -1414,7 +1414,7 @@ namespace BrasaRa.AppMain.MainControl
         private void QQExport_Excel(string Path, string FileName)
         {
             // Shows a message only. Neither argument is used.
-            MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "Sorry~~\n暂时不支持Excel导出。下个版本加入");
+            MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "Sorry~~\n暂时不支持Excel导出。下个版本加入");
         }
 
         /// <summary>
@@ -1617,7 +1617,7 @@ namespace BrasaRa.AppMain.MainControl
             {
                 Group_btn_StartSearch.Text = "开始搜索QQ群";
                 // The number reported is the growth of Group since the run started.
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm,
                     string.Format("提取完成！！！\n共耗时 {0} 秒\n提取群 {1} 个",
                     Time.TimeDiff(StartTime), Group.Count - StartCount));
             }
@@ -1664,7 +1664,7 @@ namespace BrasaRa.AppMain.MainControl
             else
             {
                 QQ_btn_StartSearch.Text = "提取勾选群的群成员";
-                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom,
+                MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm,
                     string.Format("提取完成！！！\n共耗时 {0} 秒\n提取QQ {1} 个",
                     Time.TimeDiff(StartTime), QQ.Count - StartCount));
             }
@@ -1693,7 +1693,7 @@ namespace BrasaRa.AppMain.MainControl
         {
             // Lets either manager show a message box owned by the main form and get the user's
             // answer back.
-            return MsgBox.Show(Type, BaseFrom, Text);
+            return MsgBox.Show(Type, BaseForm, Text);
         }
 
         /// <summary>
@@ -1798,7 +1798,7 @@ namespace BrasaRa.AppMain.MainControl
                     // 禁用搜索
                     DisableSearch();
                     // 显示过期提示
-                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseFrom, "您的使用时间已到，将禁用搜索和导出功能。\n请联系客服续费。");
+                    MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "您的使用时间已到，将禁用搜索和导出功能。\n请联系客服续费。");
                 }
                 // 如果秒等于零或者是第一次检测
                 if ((DateTime.Now.Second == 0 || OneCheck) && LoginUser.UserType != UserTypeEnum.试用用户)
@@ -1813,7 +1813,7 @@ namespace BrasaRa.AppMain.MainControl
                         DisableSearch();
                         // After a rejected login, DisableSearch stops both managers and lowers a
                         // 付费会员 account to 普通用户.
-                        MsgBox.Show(MsgBox.MsgBoxType.Error, BaseFrom, "您的登录密码可能被修改或不正确，您被迫下线！将禁用搜索和导出功能。如有疑问请与管理员联系！");
+                        MsgBox.Show(MsgBox.MsgBoxType.Error, BaseForm, "您的登录密码可能被修改或不正确，您被迫下线！将禁用搜索和导出功能。如有疑问请与管理员联系！");
                     }
                 }
                 // Because 680 ms is under a second, the second when Second is 0 is always seen at
