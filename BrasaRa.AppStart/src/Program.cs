@@ -238,12 +238,12 @@ namespace BrasaRa.AppStart
             {
                 if (File.Exists(Application.StartupPath + @"\ExecutablePath.txt"))
                 {
-                    string TM = File.ReadAllText(Application.StartupPath + @"\ExecutablePath.txt");
-                    if (!string.IsNullOrWhiteSpace(TM))
+                    string OldExecutablePath = File.ReadAllText(Application.StartupPath + @"\ExecutablePath.txt");
+                    if (!string.IsNullOrWhiteSpace(OldExecutablePath))
                     {
                         try
                         {
-                            File.Delete(TM);
+                            File.Delete(OldExecutablePath);
                         }
                         catch (Exception EX)
                         {
@@ -251,7 +251,7 @@ namespace BrasaRa.AppStart
                         }
                         try
                         {
-                            File.Delete(TM + ".config".ToLower());
+                            File.Delete(OldExecutablePath + ".config".ToLower());
                         }
                         catch (Exception EX)
                         {

@@ -556,9 +556,9 @@ namespace BrasaRa.AppMain.MainControl
                                     try
                                     {
                                         // 读取一行数据
-                                        string Temp1 = Read.ReadLine();
+                                        string Line = Read.ReadLine();
                                         // 清空非法字符
-                                        if (Temp1 != null)
+                                        if (Line != null)
                                         {
                                             // Half-width spaces, tabs and full-width spaces are
                                             // stripped. " 12 3456 " becomes 123456, which is kept
@@ -568,11 +568,11 @@ namespace BrasaRa.AppMain.MainControl
                                             // checked, with an empty name and info and Mast -1,
                                             // and are not compared with entries already in the
                                             // list.
-                                            Temp1 = Temp1.Replace(" ", "");
-                                            Temp1 = Temp1.Replace("\t", "");
-                                            Temp1 = Temp1.Replace("　", "");
+                                            Line = Line.Replace(" ", "");
+                                            Line = Line.Replace("\t", "");
+                                            Line = Line.Replace("　", "");
                                             // 把群号转为Int64
-                                            long Num = Convert.ToInt64(Temp1);
+                                            long Num = Convert.ToInt64(Line);
                                             // 群号长度不应小于6
                                             if (Num > 100000)
                                             {
@@ -979,20 +979,20 @@ namespace BrasaRa.AppMain.MainControl
             // active.
             if (QQ_btn_StartSearch.Text == "提取勾选群的群成员")
             {
-                int Temp1;
+                int StartAge;
                 // Both ages are parsed the same way: text that is not a number becomes 0,
                 // negatives become 0, and the box allows at most three characters.
-                try { Temp1 = Convert.ToInt32(QQ_txt_Age_Start.Text); }
+                try { StartAge = Convert.ToInt32(QQ_txt_Age_Start.Text); }
                 // ReSharper disable EmptyGeneralCatchClause
-                catch { Temp1 = 0; }
+                catch { StartAge = 0; }
                 // ReSharper restore EmptyGeneralCatchClause
-                if (Temp1 < 0) Temp1 = 0;
-                int Temp2;
-                try { Temp2 = Convert.ToInt32(QQ_txt_Age_End.Text); }
+                if (StartAge < 0) StartAge = 0;
+                int EndAge;
+                try { EndAge = Convert.ToInt32(QQ_txt_Age_End.Text); }
                 // ReSharper disable EmptyGeneralCatchClause
-                catch { Temp2 = 0; }
+                catch { EndAge = 0; }
                 // ReSharper restore EmptyGeneralCatchClause
-                if (Temp2 < 0) Temp2 = 0;
+                if (EndAge < 0) EndAge = 0;
                 // Only groups whose Selected is true are sent. The gender text "不限", or anything
                 // other than 男 or 女, becomes GenderEnum.未知.
                 TQQSearchMag.TQQSearchSetting QQSearchSetting = new TQQSearchMag.TQQSearchSetting
@@ -1002,8 +1002,8 @@ namespace BrasaRa.AppMain.MainControl
                     {
                         SearchAll = QQ_rdo_ExtractedAll.Checked,
                         Gender = QQ_cmb_Gender.SelectedItem.ToString() == "男" ? GenderEnum.男 : QQ_cmb_Gender.SelectedItem.ToString() == "女" ? GenderEnum.女 : GenderEnum.未知,
-                        StartAge = Temp1,
-                        EndAge = Temp2,
+                        StartAge = StartAge,
+                        EndAge = EndAge,
                         Founder = QQ_chk_Auth_Founder.Checked,
                         Administrator = QQ_chk_Auth_Administrator.Checked,
                         Member = QQ_chk_Auth_Member.Checked
