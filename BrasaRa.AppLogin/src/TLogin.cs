@@ -222,8 +222,7 @@ namespace BrasaRa.AppLogin
 			string UserNameFile = Application.StartupPath + "\\Res\\UserName";
 			if (File.Exists(UserNameFile))
 			{
-				string UserName = File.ReadAllText(UserNameFile);
-				txt_Username.Text = UserName;
+				txt_Username.Text = File.ReadAllText(UserNameFile);
 			}
 		}
 	}

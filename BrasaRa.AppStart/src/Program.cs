@@ -59,8 +59,8 @@ namespace BrasaRa.AppStart
             #endregion
 
             #region 系统盘检测
-            string SystemDirectory = Environment.SystemDirectory.ToString();
-            string StartupPath = Application.StartupPath.ToString();
+            string SystemDirectory = Environment.SystemDirectory;
+            string StartupPath = Application.StartupPath;
             Version CurVersion = Environment.OSVersion.Version;
             Version CustomVersion = new Version("6.2");    //判断操作系统版本号，大于 win7 (win8 以上) 触发提示。
             if (SystemDirectory.Length >= 3 && SystemDirectory.Substring(0, 3) == StartupPath.Substring(0, 3))
@@ -215,11 +215,11 @@ namespace BrasaRa.AppStart
             #region 自主IAP
             if (!Path.GetFileName(Application.ExecutablePath).Equals("启动程序.exe", StringComparison.OrdinalIgnoreCase))
             {
-                if (File.Exists(Application.StartupPath + @"\启动程序.exe".ToLower()))
+                if (File.Exists(Application.StartupPath + @"\启动程序.exe"))
                 {
                     File.Delete(Application.StartupPath + @"\启动程序.exe");
                 }
-                if (File.Exists(Application.StartupPath + @"\启动程序.exe.config".ToLower()))
+                if (File.Exists(Application.StartupPath + @"\启动程序.exe.config"))
                 {
                     File.Delete(Application.StartupPath + @"\启动程序.exe.config");
                 }
@@ -251,7 +251,7 @@ namespace BrasaRa.AppStart
                         }
                         try
                         {
-                            File.Delete(OldExecutablePath + ".config".ToLower());
+                            File.Delete(OldExecutablePath + ".config");
                         }
                         catch (Exception EX)
                         {

@@ -35,7 +35,7 @@ namespace WinHttp
             // Runs lazily, under the lock, from the first add_*. If it throws, m_ConnectionPoint
             // stays null and the next add_* retries Init.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out tmpConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
+            m_ConnectionPoint = tmpConnectionPoint;
 
             // The list is created together with the connection point, and the last remove_* clears
             // both.
@@ -80,7 +80,7 @@ namespace WinHttp
                 eventSink_helper.m_OnResponseStartDelegate = handler;
                 // Recorded only after Advise succeeds. If Advise throws, nothing is added and the
                 // finally block still releases the lock.
-                m_aEventSinkHelpers.Add((IWinHttpRequestEvents_SinkHelper)eventSink_helper);
+                m_aEventSinkHelpers.Add(eventSink_helper);
 
             }
             finally
@@ -168,7 +168,7 @@ namespace WinHttp
                 m_ConnectionPoint.Advise(eventSink_helper, out cookie);
                 eventSink_helper.m_dwCookie = cookie;
                 eventSink_helper.m_OnResponseDataAvailableDelegate = handler;
-                m_aEventSinkHelpers.Add((IWinHttpRequestEvents_SinkHelper)eventSink_helper);
+                m_aEventSinkHelpers.Add(eventSink_helper);
 
             }
             finally
@@ -244,7 +244,7 @@ namespace WinHttp
                 m_ConnectionPoint.Advise(eventSink_helper, out cookie);
                 eventSink_helper.m_dwCookie = cookie;
                 eventSink_helper.m_OnResponseFinishedDelegate = handler;
-                m_aEventSinkHelpers.Add((IWinHttpRequestEvents_SinkHelper)eventSink_helper);
+                m_aEventSinkHelpers.Add(eventSink_helper);
 
             }
             finally
@@ -320,7 +320,7 @@ namespace WinHttp
                 m_ConnectionPoint.Advise(eventSink_helper, out cookie);
                 eventSink_helper.m_dwCookie = cookie;
                 eventSink_helper.m_OnErrorDelegate = handler;
-                m_aEventSinkHelpers.Add((IWinHttpRequestEvents_SinkHelper)eventSink_helper);
+                m_aEventSinkHelpers.Add(eventSink_helper);
 
             }
             finally

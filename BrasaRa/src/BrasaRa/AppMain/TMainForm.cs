@@ -707,7 +707,7 @@ namespace BrasaRa.AppMain
         {
             if (((!this.userData.Group_btn_StartSearch.Enabled || !this.userData.QQ_btn_StartSearch.Enabled) || (this.userData.Group_btn_StartSearch.Text != "开始搜索QQ群")) || (this.userData.QQ_btn_StartSearch.Text != "提取勾选群的群成员"))
             {
-                MsgBox.Show(MsgBox.MsgBoxType.warning, this, "正在进行其他任务，请稍后再试。", new string[0]);
+                MsgBox.Show(MsgBox.MsgBoxType.warning, this, "正在进行其他任务，请稍后再试。");
                 return;
             }
             this.userData.Group_txt_KeyWord.Text = Keyword;
@@ -739,7 +739,7 @@ namespace BrasaRa.AppMain
             Time.Sleep(200, false);
             if (RWXCom.ServiceLoc == RWXComLibrary.Enumeration.EnumerationServerLoc.China)
             {
-                this.Text = string.Format("{0}（不加群提取QQ群成员）　V{1:N1}", RWXCom.GetOEM("Title"), 5.8);
+                this.Text = string.Format("{0}（不加群提取QQ群成员）　V{1:N1}", this.maintitle, 5.8);
             }
             else
             {
@@ -895,8 +895,7 @@ namespace BrasaRa.AppMain
             switch (Index)
             {
                 case 4:
-                    TCourseVoids voids = new TCourseVoids();
-                    voids.Show();
+                    new TCourseVoids().Show();
                     return;
 
                 case 5:
@@ -962,7 +961,7 @@ namespace BrasaRa.AppMain
 
         private void TMainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if ((e.CloseReason == CloseReason.UserClosing) && (MsgBox.Show(MsgBox.MsgBoxType.question, this, "真的要退出吗？", new string[0]) == DialogResult.No))
+            if ((e.CloseReason == CloseReason.UserClosing) && (MsgBox.Show(MsgBox.MsgBoxType.question, this, "真的要退出吗？") == DialogResult.No))
             {
                 e.Cancel = true;
             }
@@ -977,10 +976,7 @@ namespace BrasaRa.AppMain
                 if ((RWXCom.Announce_Pop != null) && (RWXCom.Announce_Pop.Count > 0))
                 {
                     RWXComLibrary.Service.AnnounceItem annou = RWXCom.Announce_Pop[0];
-                    string newText = annou.Context + "\r\n";
-                    string url = annou.Url;
-                    TAnnouncEment announce = new TAnnouncEment(newText, url);
-                    announce.Show();
+                    new TAnnouncEment(annou.Context + "\r\n", annou.Url).Show();
                 }
             }
         }

@@ -143,7 +143,7 @@ namespace BrasaRa.AppMain.MainControl
                 SmallClass = new[] { new TClass_Small { Key = -1, Name = "全部" } }
             });
             // 获取第一层分类
-            List<TClass> B = GetClasss(-1); ;
+            List<TClass> B = GetClasss(-1);
             // Each pass gets a fresh list from GetClasss, because FindAll builds a new list, so
             // inserting the "全部" entry into S never touches Classs.
             List<TClass> S; TClass_Big TempClass;
@@ -286,7 +286,6 @@ namespace BrasaRa.AppMain.MainControl
             // the row still has one cell per column.
             if (Group != null && Group.Count > 0 && ItemIndex > -1 && ItemIndex < Group.Count)
             {
-                TempItem.Checked = true;
                 TempItem.Checked = Group[ItemIndex].Selected;
                 // The check column uses the empty item text, and the subitems fill the number,
                 // name, info and member columns in header order.
@@ -717,7 +716,7 @@ namespace BrasaRa.AppMain.MainControl
                     // Count = 1000 the progress value is 40.
                     if (i % 200 == 0)
                     {
-                        BaseForm.SetProgressBar(100, ((i * 100)) / Count);
+                        BaseForm.SetProgressBar(100, (i * 100) / Count);
                         Application.DoEvents();
                     }
                     i++;

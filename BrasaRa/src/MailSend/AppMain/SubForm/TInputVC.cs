@@ -89,7 +89,7 @@ namespace MailSend.AppMain.SubForm
 			// set up.
 			if (SoundPath != String.Empty)
 			{
-				if (File.Exists(SoundPath) == true)
+				if (File.Exists(SoundPath))
 				{
 					try
 					{
