@@ -20,7 +20,7 @@ namespace BrasaRa.AppMain
         private readonly string helpurl = RWXCom.GetOEM("helplink");
         private readonly string announceurl = RWXCom.GetOEM("announcelink");
         private readonly string adurl = RWXCom.GetOEM("adlink");
-        private readonly ImageList imglist = new ImageList() { ImageSize = new System.Drawing.Size(1, 0x11) };
+        private readonly ImageList imglist = new ImageList() { ImageSize = new System.Drawing.Size(1, 17) };
         private long LastCheck = 0L;
         private bool DisableShow = false;
         private int AnnouncementIndex = 0;
@@ -224,13 +224,13 @@ namespace BrasaRa.AppMain
 
         private int GetGroupTableName(long GroupNum)
         {
-            return (int) (GroupNum / 0x186a0L);
+            return (int) (GroupNum / 100000L);
         }
 
         private static int GetTableGroupByAll(long GroupNum)
         {
             string str = GroupNum.ToString();
-            return ((str.Length < 5) ? (Convert.ToInt32(str) % 0x7d0) : (Convert.ToInt32(str.Substring(0, str.Length - 4)) % 0x7d0));
+            return ((str.Length < 5) ? (Convert.ToInt32(str) % 2000) : (Convert.ToInt32(str.Substring(0, str.Length - 4)) % 2000));
         }
 
         private static int GetTableGroupByGroup(long GroupNum)
@@ -795,9 +795,9 @@ namespace BrasaRa.AppMain
                 if ((RWXCom.Announces_NoPop != null) && (RWXCom.Announces_NoPop.Count != 0))
                 {
                     string str = "";
-                    if (RWXCom.Announces_NoPop[this.AnnouncementIndex].Context.Length > 0x23)
+                    if (RWXCom.Announces_NoPop[this.AnnouncementIndex].Context.Length > 35)
                     {
-                        str = RWXCom.Announces_NoPop[this.AnnouncementIndex].Context.Substring(0, 0x23) + "...";
+                        str = RWXCom.Announces_NoPop[this.AnnouncementIndex].Context.Substring(0, 35) + "...";
                     }
                     else
                     {
@@ -814,7 +814,7 @@ namespace BrasaRa.AppMain
                 {
                     this.SetAnnouncement("公告：暂无公告", "");
                 }
-                Thread.Sleep(0x2710);
+                Thread.Sleep(10000);
             }
         }
 
