@@ -10,7 +10,7 @@ namespace WinHttp
     /// </summary>
     [ComImport]
     [Guid("016FE2EC-B2C8-45F8-B23B-39E53A75396B")]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface IWinHttpRequest
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace WinHttp
     /// must stay in this order with these signatures.
     /// </summary>
     [ComImport]
-    [TypeLibType(384)]
+    [TypeLibType(TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FOleAutomation)]
     [Guid("F97F4E15-B787-4212-80D1-D380CBBF982E")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWinHttpRequestEvents

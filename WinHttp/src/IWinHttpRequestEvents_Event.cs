@@ -7,7 +7,7 @@ namespace WinHttp
     /// the COM object's connection point.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComEventInterface(typeof(IWinHttpRequestEvents), typeof(IWinHttpRequestEvents_EventProvider))]
     public interface IWinHttpRequestEvents_Event
     {
