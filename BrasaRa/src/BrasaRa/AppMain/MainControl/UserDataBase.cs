@@ -416,12 +416,12 @@ namespace BrasaRa.AppMain.MainControl
             {
                 // Splits on half-width spaces and drops empty parts, so "a  b c" gives three
                 // keywords. Full-width spaces are not separators.
-                String[] TempSK = Group_txt_KeyWord.Text.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                String[] KeyWords = Group_txt_KeyWord.Text.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 // Between one and three keywords are accepted. The raw text, not the split array,
                 // is what goes into KeyWord.
-                if (TempSK == null || TempSK.Length < 1)
+                if (KeyWords == null || KeyWords.Length < 1)
                     MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "最少要输入一个关键词才行哦！！！");
-                else if (TempSK.Length > 3)
+                else if (KeyWords.Length > 3)
                     MsgBox.Show(MsgBox.MsgBoxType.Msg, BaseForm, "关键词太多啦！！！\n软件最多支持同时3个关键词搜索，每个关键词之间用半角空格\" \"隔开");
                 else
                 {
@@ -948,20 +948,20 @@ namespace BrasaRa.AppMain.MainControl
         private void QQ_rdo_ExtractedConditional_CheckedChanged(object sender, EventArgs e)
         {
             // Every condition control follows the "按条件提取" radio button.
-            Boolean b = QQ_rdo_ExtractedConditional.Checked;
-            QQ_lbl_Gender.Enabled = b;
-            QQ_cmb_Gender.Enabled = b;
-            QQ_lbl_Age.Enabled = b;
-            QQ_txt_Age_Start.Enabled = b;
-            QQ_lbl_Age_To.Enabled = b;
-            QQ_txt_Age_End.Enabled = b;
-            QQ_lbl_Auth.Enabled = b;
-            QQ_chk_Auth_Administrator.Enabled = b;
-            QQ_chk_Auth_Founder.Enabled = b;
-            QQ_chk_Auth_Member.Enabled = b;
+            Boolean Conditional = QQ_rdo_ExtractedConditional.Checked;
+            QQ_lbl_Gender.Enabled = Conditional;
+            QQ_cmb_Gender.Enabled = Conditional;
+            QQ_lbl_Age.Enabled = Conditional;
+            QQ_txt_Age_Start.Enabled = Conditional;
+            QQ_lbl_Age_To.Enabled = Conditional;
+            QQ_txt_Age_End.Enabled = Conditional;
+            QQ_lbl_Auth.Enabled = Conditional;
+            QQ_chk_Auth_Administrator.Enabled = Conditional;
+            QQ_chk_Auth_Founder.Enabled = Conditional;
+            QQ_chk_Auth_Member.Enabled = Conditional;
             // Switching back to extract-all checks all three role boxes, so no role stays excluded
             // by an earlier choice.
-            if (!b)
+            if (!Conditional)
             {
                 QQ_chk_Auth_Administrator.Checked = true;
                 QQ_chk_Auth_Founder.Checked = true;
